@@ -72,6 +72,7 @@ public class TruckDriveController : MonoBehaviour {
 			if(back > 0) reverse = true;
 			if(forward > 0) reverse = false;
 		}
+		Steer.reverse = reverse;
 		
 		/**
 		 * When go back
@@ -93,6 +94,12 @@ public class TruckDriveController : MonoBehaviour {
 		 * While braking, no brake release
 		 */
 		if(brake > 0) brakeRelease = false;
+		
+		/**
+		 * Held with full brake at a level's start until the first throttle input
+		 */
+		if(forward > 0 || back > 0) Steer.brake = false;
+		else if(Steer.brake) brake = 1;
 		
 		/**
 		 * Motor and Brake torque
