@@ -188,7 +188,7 @@ public class LevelTests : GameTest
 		Press("SettingMenu accelerometerStyle");
 		Assert.True(Get<Renderer>("CabSteering").enabled);
 		Assert.False(Get<Renderer>("Steering").enabled);
-		Assert.Equal("SettingMenu soundStyle [off]", GUILayout.drawn[11]);
+		Assert.Equal("SettingMenu soundStyle [off] in settingDialogBg", GUILayout.drawn[11]);
 	}
 
 	[Fact]
@@ -213,12 +213,13 @@ public class LevelTests : GameTest
 		Assert.True(UserPrefs.rateUsCheck);
 	}
 
-	[Fact]
-	public void TimeOverMainMenuLoadsTheMenu()
+	[Theory, InlineData(GameStatus.timeOver, "TimeOverMenu mainManuStyl in timeOverStyle"), InlineData(GameStatus.quit, "TimeOverMenu yesBtn in endDialogBg")]
+	public void TimeOverMainMenuAndQuitYesGoToTheMenu(GameStatus dialog, string button)
 	{
-		PlayPref.gameState = GameStatus.timeOver;
+		PlayPref.gameState = dialog;
 		Time.timeScale = 0;
-		Press("TimeOverMenu mainManuStyl");
+		Press(button);
+		Assert.Contains(button, GUILayout.drawn);
 		Assert.Equal("MenuScene", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 	}
@@ -229,6 +230,7 @@ public class LevelTests : GameTest
 		UserPrefs.currentLevel = level;
 		PlayPref.gameState = GameStatus.gameOver;
 		Press("TimeOverMenu restartStyle");
+		Assert.Contains("TimeOverMenu restartStyle in crashedStyle", GUILayout.drawn);
 		Assert.Equal(scene, Application.loadedLevelName);
 		Assert.Equal(GameStatus.normal, PlayPref.gameState);
 	}
@@ -294,16 +296,6 @@ public class LevelTests : GameTest
 		Assert.Equal("MenuScene", Application.loadedLevelName);
 		AmazonIAP.initiatePurchaseRequest(UserPrefs.skipLevelPkg);
 		Assert.Equal(0, Count("purchaseFailedEvent: skip_level"));
-	}
-
-	[Fact]
-	public void QuitYesGoesToTheMenu()
-	{
-		PlayPref.gameState = GameStatus.quit;
-		Time.timeScale = 0;
-		Press("TimeOverMenu yesBtn");
-		Assert.Equal("MenuScene", Application.loadedLevelName);
-		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory, InlineData(true), InlineData(false)]

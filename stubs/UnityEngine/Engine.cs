@@ -25,6 +25,7 @@ namespace UnityEngine
 			foreach (string step in new[] { "FixedUpdate", "Update", "LateUpdate" })
 				foreach (Behaviour b in Scripts()) b.Message(step);
 			GUILayout.drawn.Clear();
+			GUILayout.areas.Clear();
 			foreach (Behaviour b in Scripts()) { GUILayout.owner = b; b.Message("OnGUI"); }
 			GUILayout.click = -1;
 			Input.keys.Clear();

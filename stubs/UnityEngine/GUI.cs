@@ -25,16 +25,18 @@ namespace UnityEngine
 
 	public static class GUILayout
 	{
-		// Host: the buttons drawn in the last frame (owner script, style and its background), and the one to click
-		// in the next frame, counted from 0 in drawing order.
+		// Host: the buttons drawn in the last frame (owner script, style, its background and the styled area they
+		// are in), and the one to click in the next frame, counted from 0 in drawing order.
 		public static List<string> drawn = new List<string>();
 		public static int click = -1;
 		internal static Behaviour owner;
+		internal static Stack<GUIStyle> areas = new Stack<GUIStyle>();
 
 		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options)
 		{
 			Texture2D background = style.normal.background;
-			drawn.Add(owner.GetType().Name + " " + style.name + (background != null ? " [" + background.name + "]" : ""));
+			GUIStyle area = areas.Count > 0 ? areas.Peek() : null;
+			drawn.Add(owner.GetType().Name + " " + style.name + (background != null ? " [" + background.name + "]" : "") + (area != null ? " in " + area.name : ""));
 			return drawn.Count - 1 == click;
 		}
 
@@ -42,9 +44,9 @@ namespace UnityEngine
 		public static void Label(Texture image, params GUILayoutOption[] options) { }
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
 		public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
-		public static void BeginArea(Rect screenRect) { }
-		public static void BeginArea(Rect screenRect, GUIStyle style) { }
-		public static void EndArea() { }
+		public static void BeginArea(Rect screenRect) { areas.Push(null); }
+		public static void BeginArea(Rect screenRect, GUIStyle style) { areas.Push(style); }
+		public static void EndArea() { areas.Pop(); }
 		public static void BeginHorizontal() { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical() { }
