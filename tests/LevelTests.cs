@@ -73,6 +73,17 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void PartialDeflectionGivesPartialThrottleAndSteering()
+	{
+		TruckDriveController drive = Get<TruckDriveController>("Truck");
+		Input.axes["Vertical"] = 0.5f;
+		Input.axes["Horizontal"] = 0.5f;
+		Frames(10);
+		Assert.Equal(new[] { 20f, 0f }, new[] { drive.rearWheel1.motorTorque, drive.rearWheel1.brakeTorque });
+		Assert.Equal(2, drive.frontWheel1.steerAngle, 3);
+	}
+
+	[Fact]
 	public void BeeperSoundsWhileReversing()
 	{
 		AudioSource beeper = Get<AudioSource>("ReverseSoundManager");

@@ -32,12 +32,12 @@ public class TruckDriveController : MonoBehaviour {
 	/**
 	 * Private Variable
 	 */
-	private int steer;
-	private int forward;
-	private int back;
+	private float steer;
+	private float forward;
+	private float back;
 	private  bool brakeRelease;
-	private int motor;
-	private int brake;
+	private float motor;
+	private float brake;
 	private  bool reverse;
 	private int speed;
 	
@@ -56,9 +56,9 @@ public class TruckDriveController : MonoBehaviour {
 		/**
 		 * Get Horizontal and Vertical Axis
 		 */
-		steer = (int)Input.GetAxis("Horizontal");
-		forward = (int)Mathf.Clamp(Input.GetAxis("Vertical"), 0, 1); 
-		back = (int)(-1*Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0));
+		steer = Input.GetAxis("Horizontal");
+		forward = Mathf.Clamp(Input.GetAxis("Vertical"), 0, 1); 
+		back = -1*Mathf.Clamp(Input.GetAxis("Vertical"), -1, 0);
 		
 		/**
 		 * Reset brake release
