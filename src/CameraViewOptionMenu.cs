@@ -51,7 +51,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		
 		if (UserPrefs.isFrontCamera) {
-			((Hud)(((GameObject)HUDScript).GetComponent(typeof(Hud)))).switchCamera ();
+			((Hud)HUDScript.GetComponent(typeof(Hud))).switchCamera ();
 		}
 	}
 
@@ -64,7 +64,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		GUILayout.BeginVertical ();
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 1) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (0);
 				Vector3 temp_vector = new Vector3 (317, 42, 0);
 				Quaternion temp_quaternion = CameraFocusPoint.localRotation;
@@ -74,7 +74,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (0);
 
 				Vector3 temp_vector = new Vector3 (317, 42, 0);
@@ -86,7 +86,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 2) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (1);
 
 				if (SmoothFollow.truckSwitch == 2) {
@@ -104,7 +104,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (1);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 0, 0);
@@ -122,7 +122,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 3) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (2);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (37, 317, 0);
@@ -139,7 +139,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (2);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (37, 317, 0);
@@ -162,7 +162,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		GUILayout.BeginVertical ();
 		GUILayout.BeginArea (new Rect (Screen.width / 14, 0, (Screen.width / 24), (Screen.height / 2)), menuBackgroundTexture);
 		if (positionCheck == 4) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (3);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 90, 0);
@@ -179,7 +179,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (3);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 90, 0);
@@ -197,7 +197,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 5) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (4);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 270, 0);
@@ -214,7 +214,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (4);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 270, 0);
@@ -232,7 +232,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 6) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (5);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 270, 0);
@@ -249,7 +249,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (5);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 270, 0);
@@ -273,7 +273,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		GUILayout.BeginVertical ();
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 7) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (6);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (317, 137, 0);
@@ -290,7 +290,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (6);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (317, 137, 0);
@@ -308,7 +308,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 8) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (7);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 180, 0);
@@ -325,7 +325,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (7);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (0, 180, 0);
@@ -343,7 +343,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 		}
 		GUILayout.FlexibleSpace ();
 		if (positionCheck == 9) {
-			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (8);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (90, 240, 0);
@@ -360,7 +360,7 @@ public class CameraViewOptionMenu : MonoBehaviour
 			} 
 
 		} else {
-			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width ((uint)(Screen.width / 24)), GUILayout.Height ((uint)(Screen.height / 14)))) {
+			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (8);
 				if (SmoothFollow.truckSwitch == 2) {
 					Vector3 temp_vector = new Vector3 (90, 240, 0);
@@ -382,11 +382,11 @@ public class CameraViewOptionMenu : MonoBehaviour
 		//4th Column
 		GUILayout.BeginVertical ();
 
-		if (GUILayout.Button (string.Empty, frontCameraButtonStyle, GUILayout.Width ((uint)(Screen.width / 19)), GUILayout.Height ((uint)(Screen.height / 13)))) {
+		if (GUILayout.Button (string.Empty, frontCameraButtonStyle, GUILayout.Width (Screen.width / 19), GUILayout.Height (Screen.height / 13))) {
 			frontCameraButtonStyle.normal.background = (Texture2D)frontCameraButtonPressedTexture;
 			SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
 			positionCheck = 0;
-			((Hud)(((GameObject)HUDScript).GetComponent(typeof(Hud)))).switchCamera ();
+			((Hud)HUDScript.GetComponent(typeof(Hud))).switchCamera ();
 		}
 		GUILayout.EndVertical ();
 		GUILayout.FlexibleSpace ();

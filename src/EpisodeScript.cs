@@ -70,7 +70,7 @@ public class EpisodeScript : MonoBehaviour {
 	
 	void OnClick(){
 		// Looked up on every click, so an object named "GameSound" must exist in the scene.
-		soundManagerScript = ((GameObject)GameObject.Find("GameSound")).GetComponent<GameSound>();
+		soundManagerScript = GameObject.Find("GameSound").GetComponent<GameSound>();
 		soundManagerScript.playClickSound();
 			
 		if(gameObject.name.Equals("BtnBack"))
@@ -140,7 +140,7 @@ public class EpisodeScript : MonoBehaviour {
 			Transform goTrmLockBG = gameObject.transform.parent.FindChild("Sprite (Lock)");
 			if(goTrmLockBG != null)
 			{
-				GameObject goLockBG = ((GameObject)goTrmLockBG.gameObject);
+				GameObject goLockBG = goTrmLockBG.gameObject;
 				goLockBG.transform.localScale = new Vector3(334,65,0);
 				goLockBG.GetComponent<UISprite>().spriteName = "Coming-Soon_00";
 			}
