@@ -66,9 +66,8 @@ public class CameraViewOptionMenu : MonoBehaviour
 		if (positionCheck == 1) {
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (0);
-				Vector3 temp_vector = new Vector3 (317, 42, 0);
 				Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-				temp_quaternion.eulerAngles = temp_vector;
+				temp_quaternion.eulerAngles = new Vector3 (317, 42, 0);
 				CameraFocusPoint.localRotation = temp_quaternion;
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
 			} 
@@ -77,9 +76,8 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (0);
 
-				Vector3 temp_vector = new Vector3 (317, 42, 0);
 				Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-				temp_quaternion.eulerAngles = temp_vector;
+				temp_quaternion.eulerAngles = new Vector3 (317, 42, 0);
 				CameraFocusPoint.localRotation = temp_quaternion;
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
 			} 
@@ -90,14 +88,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 				ToggleButtonOnOff (1);
 
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 90, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 90, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -107,14 +103,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (1);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 90, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 90, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -125,14 +119,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (2);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (37, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (37, 42, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 42, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -142,14 +134,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (2);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (37, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (37, 42, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 42, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -165,14 +155,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (3);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 90, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 90, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 180, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 180, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -182,14 +170,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (3);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 90, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 90, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 180, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 180, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -200,14 +186,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (4);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (1.69f, 0);
@@ -217,14 +201,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (4);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (1.69f, 0);
@@ -235,14 +217,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (5);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -252,14 +232,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (5);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 0, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 0, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -276,14 +254,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (6);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (317, 137, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (317, 137, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (317, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (317, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -293,14 +269,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (6);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (317, 137, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (317, 137, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (317, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (317, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -311,14 +285,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (7);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 180, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 180, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -328,14 +300,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (7);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (0, 180, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 180, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (0, 270, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (0, 270, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -346,14 +316,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtnPressed, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (8);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (90, 240, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (90, 240, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (37, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
@@ -363,14 +331,12 @@ public class CameraViewOptionMenu : MonoBehaviour
 			if (GUILayout.Button (string.Empty, cameraAngleBtn, GUILayout.Width (Screen.width / 24), GUILayout.Height (Screen.height / 14))) {
 				ToggleButtonOnOff (8);
 				if (SmoothFollow.truckSwitch == 2) {
-					Vector3 temp_vector = new Vector3 (90, 240, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (90, 240, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				} else {
-					Vector3 temp_vector = new Vector3 (37, 317, 0);
 					Quaternion temp_quaternion = CameraFocusPoint.localRotation;
-					temp_quaternion.eulerAngles = temp_vector;
+					temp_quaternion.eulerAngles = new Vector3 (37, 317, 0);
 					CameraFocusPoint.localRotation = temp_quaternion;
 				}
 				SetSmoothFollowDistanceAndHeight (0.78f, 1.82f);
