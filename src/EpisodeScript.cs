@@ -114,22 +114,22 @@ public class EpisodeScript : MonoBehaviour {
 	
 	private void manageEpisodeDistance()
 	{
-		GameObject goTaxiMenu = gameObject.transform.parent.gameObject.transform.parent.gameObject;		
+		GameObject goEpisodeMenu = gameObject.transform.parent.gameObject.transform.parent.gameObject;		
 		// Landscape-right widths 481–900 space the episodes 390 apart and 901–1300 space them 420
 		// apart; other widths keep their positions.
 		if(Screen.orientation == ScreenOrientation.LandscapeRight && Screen.width > 480 && Screen.width <= 900)
 		{
 			Debug.Log("Inside >320 && <500");
-			goTaxiMenu.transform.FindChild("EpisodeDesertStorm").localPosition = new Vector3(-390, 0, 0);
-			goTaxiMenu.transform.FindChild("EpisodeStoneAge").localPosition = new Vector3(0, 0, 0);
-			goTaxiMenu.transform.FindChild("EpisodeJungleRun").localPosition = new Vector3(390, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeDesertStorm").localPosition = new Vector3(-390, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeStoneAge").localPosition = new Vector3(0, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeJungleRun").localPosition = new Vector3(390, 0, 0);
 		}
 		else if(Screen.orientation == ScreenOrientation.LandscapeRight && Screen.width > 900 && Screen.width <= 1300)
 		{
 			Debug.Log("Inside >500 && <800");			
-			goTaxiMenu.transform.FindChild("EpisodeDesertStorm").localPosition = new Vector3(-420, 0, 0);
-			goTaxiMenu.transform.FindChild("EpisodeStoneAge").localPosition = new Vector3(0, 0, 0);
-			goTaxiMenu.transform.FindChild("EpisodeJungleRun").localPosition = new Vector3(420, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeDesertStorm").localPosition = new Vector3(-420, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeStoneAge").localPosition = new Vector3(0, 0, 0);
+			goEpisodeMenu.transform.FindChild("EpisodeJungleRun").localPosition = new Vector3(420, 0, 0);
 		}
 	}
 	
